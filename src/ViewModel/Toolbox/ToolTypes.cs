@@ -1,0 +1,10 @@
+namespace Fg2FontEdit.ViewModel.Toolbox {
+/// <summary>
+/// Tools the mouse-down command acts on. Any other value leaves pixels and palette slots unchanged.
+/// </summary>
+public enum ToolTypes
+{
+    Brush,
+    Picker
+}
+}
