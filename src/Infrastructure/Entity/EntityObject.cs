@@ -122,6 +122,34 @@ namespace Fg2FontEdit.Infrastructure.Entity
             LoadProperty(entityProperty, value, setParent, false);
         }
 
+        /// <summary>
+        /// Stores the value as this instance's field, moves the parent link from the old value to
+        /// the new one when setParent is true, and raises the change here and on every ancestor
+        /// when raiseChangeEvents is true.
+        /// </summary>
+        protected void LoadProperty<P>(EntityProperty<P> entityProperty, P value, bool setParent, bool raiseChangeEvents)
+        {
+            P oldValue = GetProperty(entityProperty);
+            if (this._entityFields.Contains(entityProperty.Name))
+            {
+                ((EntityField<P>)this._entityFields[entityProperty.Name]).Value = value;
+            }
+            else
+            {
+                this._entityFields.Add(new EntityField<P>(entityProperty.Name, value));
+            }
+            if (setParent)
+            {
+                ClearParent(oldValue);
+                SetParent(value, setParent);
+            }
+            if (raiseChangeEvents)
+            {
+                RaisePropertyChanged(entityProperty, oldValue, value, raiseChangeEvents);
+                RaiseChildPropertyChanged(this, entityProperty, oldValue, value, raiseChangeEvents);
+            }
+        }
+
         #region PropertyChanged
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -60,7 +60,7 @@ namespace Fg2FontEdit.Resources.Languages {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .fg2.
+        ///   Looks up a localized string similar to fg2.
         /// </summary>
         public static string FontFileExtension {
             get {
