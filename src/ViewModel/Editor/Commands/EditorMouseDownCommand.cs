@@ -40,8 +40,12 @@ namespace Fg2FontEdit.ViewModel.Editor.Commands
             // image of an 8-wide character gives column 4. The cast truncates toward zero.
             var x = (byte) ((position.X*Parent.Character.Width)/image.ActualWidth);
             // Row 0 is at the bottom, so Y is flipped. For example, Y 0 on a 300-high image of an
-            // 8-high character gives 8, one past the top row, and the lookup must handle that.
+            // 8-high character gives 8, one past the top row, so such a press is passed over.
             var y = (byte) (Parent.Character.Height - ((position.Y*Parent.Character.Height)/image.ActualHeight));
+            if (x >= Parent.Character.Width || y >= Parent.Character.Height)
+            {
+                return;
+            }
             var coordinates = new PixelCoordinates(x, y);
             var pixel = Parent.Character.Pixels[coordinates];
 
