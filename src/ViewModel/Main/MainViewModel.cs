@@ -304,8 +304,8 @@ namespace Fg2FontEdit.ViewModel.Main
         }
 
         /// <summary>
-        /// The editor and status bar always show the same character as the browser selection. A
-        /// null selection, such as right after a font is loaded or closed, clears both.
+        /// The editor, status bar, toolbox and palette always follow the browser selection. A null
+        /// selection, such as right after a font is loaded or closed, clears them all.
         /// </summary>
         private void OnChildBrowserSelectedItemPropertyChanged(BrowserViewModel browser, EntityProperty<BrowserItemViewModel> entityProperty, BrowserItemViewModel oldValue, BrowserItemViewModel newValue)
         {
@@ -313,11 +313,15 @@ namespace Fg2FontEdit.ViewModel.Main
             {
                 Editor.Character = null;
                 Statusbar.Character = null;
+                Toolbox.Character = null;
+                Palette.Character = null;
                 return;
             }
 
             Editor.Character = newValue.Character;
             Statusbar.Character = newValue.Character;
+            Toolbox.Character = newValue.Character;
+            Palette.Character = newValue.Character;
         }
 
 
