@@ -30,29 +30,29 @@ namespace Fg2FontEdit.ViewModel.Main.Converters
                 if (character != null)
                 {
                     // get height if setting width to available value
-                    var heightIfMaxWidth = (character.Height * (valueHeight / character.Width));
+                    var heightIfMaxWidth = (character.Height * (valueWidth / character.Width));
                     // get width if setting height to available value
-                    var widthIfMaxHeight = (character.Width * (valueWidth / character.Height));
-                    // if character is taller than it is wide, use width
+                    var widthIfMaxHeight = (character.Width * (valueHeight / character.Height));
+                    // if character is taller than it is wide, use height
                     if (character.Height > character.Width)
                     {
-                        result = valueWidth;
-                        // if width is wider than available width but resulting height is smaller than available height, use height instead
-                        if (widthIfMaxHeight > valueHeight)
+                        result = valueHeight;
+                        // if resulting width is wider than available width, fit the width instead
+                        if (widthIfMaxHeight > valueWidth)
                         {
                             result = heightIfMaxWidth;
                         }
                     }
-                    // character is wider than tall or square, use height
+                    // character is wider than tall or square, fit the width
                     else
                     {
-                        // For a 12x6 character in 300x200, this gives 100, which fits within the
-                        // width, so it is kept.
+                        // For a 12x6 character in 300x200, this gives 150, which fits within the
+                        // height, so it is kept.
                         result = heightIfMaxWidth;
-                        // if height is taller than available height but resulting width is smaller than available width, use width instead
-                        if (heightIfMaxWidth > valueWidth)
+                        // if resulting height is taller than available height, use height instead
+                        if (heightIfMaxWidth > valueHeight)
                         {
-                            result = valueWidth;
+                            result = valueHeight;
                         }
                     }
                 }

@@ -50,23 +50,23 @@ namespace Fg2FontEdit.ViewModel.Main.Converters
                 if (character != null)
                 {
                     // Two scaled sizes are used below. For example, with a character of 4 by 8 and
-                    // an area of 200 wide by 100 high, calculatedHeight is 8 * 100/4 = 200 and
-                    // calculatedWidth is 4 * 200/8 = 100.
-                    double calculatedHeight = character.Height * (height / character.Width);
-                    double calculatedWidth = character.Width * (width / character.Height);
+                    // an area of 200 wide by 100 high, calculatedHeight is 8 * 200/4 = 400 and
+                    // calculatedWidth is 4 * 100/8 = 50.
+                    double calculatedHeight = character.Height * (width / character.Width);
+                    double calculatedWidth = character.Width * (height / character.Height);
 
                     if (character.Height > character.Width)
                     {
                         result = calculatedWidth;
-                        if (calculatedWidth > height)
+                        if (calculatedWidth > width)
                         {
-                            result = height;
+                            result = width;
                         }
                     }
                     else
                     {
-                        result = height;
-                        if (calculatedHeight > width)
+                        result = width;
+                        if (calculatedHeight > height)
                         {
                             result = calculatedWidth;
                         }
