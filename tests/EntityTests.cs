@@ -31,6 +31,22 @@ namespace Fg2FontEdit.Tests
         {
         }
 
+        private class NamedPixels : EntityDictionary<NamedPixels, Pixel, string>
+        {
+        }
+
+        private static Pixel[] AddRow(PixelCollection pixels, NamedPixels named)
+        {
+            var row = new Pixel[3];
+            for (byte x = 0; x < 3; x++)
+            {
+                row[x] = new Pixel(new PixelCoordinates(x, 0), x);
+                pixels.Add(row[x]);
+                named?.Add("p" + x, row[x]);
+            }
+            return row;
+        }
+
         [Fact]
         public void LoadPropertyRaisesNothingAndSetPropertyRaisesAll()
         {
@@ -80,6 +96,37 @@ namespace Fg2FontEdit.Tests
             events = 0;
             pixels.Add(new Pixel(new PixelCoordinates(1, 0), 1));
             Assert.Equal(2, events);
+        }
+
+        [Fact]
+        public void RemovingAnItemKeepsTheLaterKeysOnTheirItems()
+        {
+            var pixels = new PixelCollection();
+            var named = new NamedPixels();
+            var row = AddRow(pixels, named);
+
+            pixels.Remove(row[0]);
+            named.Remove("p0");
+
+            Assert.Same(row[2], pixels[new PixelCoordinates(2, 0)]);
+            Assert.Same(row[2], named["p2"]);
+        }
+
+        [Fact]
+        public void RemoveAtTellsTheViewAndLetsTheItemGo()
+        {
+            var pixels = new PixelCollection();
+            var row = AddRow(pixels, null);
+            var heard = new List<string>();
+            pixels.PropertyChanged += (sender, e) => heard.Add(e.PropertyName);
+            pixels.CollectionChanged += (sender, e) => heard.Add(e.Action.ToString());
+            pixels.EntityChildPropertyChanged += (sender, e) => heard.Add("Child");
+
+            pixels.RemoveAt(0);
+            row[0].Value = 5;
+
+            Assert.Equal(new[] { "Count", "Remove" }, heard);
+            Assert.Same(row[2], pixels[new PixelCoordinates(2, 0)]);
         }
 
         [Fact]

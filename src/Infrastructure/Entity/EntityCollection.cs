@@ -112,11 +112,12 @@ namespace Fg2FontEdit.Infrastructure.Entity
         }
 
         /// <summary>
-        /// Items removed by Clear keep this collection among their parents.
+        /// Items removed by Clear no longer have this collection among their parents.
         /// </summary>
         public virtual void Clear()
         {
             int oldCount = this._items.Count;
+            this._items.ForEach(this.ClearParent);
             this._items.Clear();
             this.RaisePropertyChanged(CountProperty, oldCount, this._items.Count, RaiseChangeEvents);
             this.RaiseCollectionChanged(
@@ -199,12 +200,12 @@ namespace Fg2FontEdit.Infrastructure.Entity
         }
 
         /// <summary>
-        /// Removes without clearing the parent link or raising any event, so bound views and keyed
-        /// subclasses are not updated.
+        /// Goes through Remove, so the parent link is cleared, the events are raised and keyed
+        /// subclasses are updated.
         /// </summary>
         public void RemoveAt(int index)
         {
-            this._items.RemoveAt(index);
+            this.Remove(this._items[index]);
         }
 
         #endregion IList Members

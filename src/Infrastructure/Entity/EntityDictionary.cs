@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Fg2FontEdit.Infrastructure.Entity
 {
     /// <summary>
     /// Adds key lookup on top of the positional collection by remembering each item's index at the
-    /// time it was added.
+    /// time it was added, shifted down when an earlier item is removed.
     /// </summary>
     public abstract class EntityDictionary<TDictionary, TObject, TKey> : EntityCollection<TDictionary, TObject>, IEntityDictionary
         where TDictionary : EntityDictionary<TDictionary, TObject, TKey>
@@ -33,7 +34,9 @@ namespace Fg2FontEdit.Infrastructure.Entity
         {
             int index = _keys[key];
             _keys.Remove(key);
-            // Indexes stored for later keys are not shifted after this removal.
+            // Indexes stored for later keys move down one, as their items do.
+            foreach (var later in _keys.Where(pair => pair.Value > index).ToList())
+                _keys[later.Key] = later.Value - 1;
             this.RemoveAt(index);
         }
     }

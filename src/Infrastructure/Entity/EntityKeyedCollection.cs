@@ -15,8 +15,7 @@ namespace Fg2FontEdit.Infrastructure.Entity
         #region Instance Fields
 
         /// <summary>
-        /// Indexes are recorded at Add time and are not shifted by Remove, so after a removal the
-        /// later keys point one slot too far.
+        /// Indexes are recorded at Add time, and Remove moves the later ones down one slot.
         /// </summary>
         private Dictionary<TKey, int> _keys = new Dictionary<TKey, int>();
 
@@ -53,7 +52,12 @@ namespace Fg2FontEdit.Infrastructure.Entity
 
         public override void Remove(TObject item)
         {
+            int index = this.IndexOf(item);
             this._keys.Remove(this.GetItemKey(item));
+            foreach (KeyValuePair<TKey, int> later in this._keys.Where(pair => index >= 0 && pair.Value > index).ToList())
+            {
+                this._keys[later.Key] = later.Value - 1;
+            }
             base.Remove(item);
         }
 
