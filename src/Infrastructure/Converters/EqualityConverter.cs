@@ -6,8 +6,8 @@ using System.Globalization;
 namespace Fg2FontEdit.Infrastructure.Converters
 {
     /// <summary>
-    /// Binding converter that yields true when the bound value equals the converter parameter. The
-    /// value must not be null, or Equals throws.
+    /// Binding converter that yields true when the bound value equals the converter parameter. A null
+    /// value equals only a null parameter.
     /// </summary>
     public class EqualityConverter : ValueConverterObject<EqualityConverter>
     {
@@ -26,7 +26,7 @@ namespace Fg2FontEdit.Infrastructure.Converters
 
         public override object Convert( object value, Type targetType, object parameter, CultureInfo culture )
         {
-            return value.Equals( parameter );
+            return object.Equals( value, parameter );
         }
 
         /// <summary>

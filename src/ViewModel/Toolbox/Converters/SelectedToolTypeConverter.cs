@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Windows.Data;
 using Fg2FontEdit.Infrastructure.Converters;
 
 namespace Fg2FontEdit.ViewModel.Toolbox.Converters
@@ -21,9 +22,9 @@ namespace Fg2FontEdit.ViewModel.Toolbox.Converters
 
         public override object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Parsing ignores case and yields the tool named by the parameter, whatever value is
-            // passed in.
-            return Enum.Parse(typeof(ToolTypes), parameter.ToString(), true);
+            // Parsing ignores case and yields the tool named by the parameter. An unchecked button
+            // writes nothing back, so it cannot undo the pick of another.
+            return (bool)value ? Enum.Parse(typeof(ToolTypes), parameter.ToString(), true) : Binding.DoNothing;
         }
 
         #endregion
