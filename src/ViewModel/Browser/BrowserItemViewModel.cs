@@ -73,7 +73,7 @@ namespace Fg2FontEdit.ViewModel.Browser
             }
 
             //return the bitmap image
-            return BitmapSource.Create(character.Width, character.Height, 96, 96, PixelFormats.Bgra32, null, pixels, character.Width * _bytesPerPixel);
+            return BitmapSource.Create(character.Width, character.Height, Constants.Dpi, Constants.Dpi, PixelFormats.Bgra32, null, pixels, character.Width * _bytesPerPixel);
         }
         
         #endregion

@@ -104,7 +104,7 @@ namespace Fg2FontEdit.ViewModel.Editor
             }
 
             //return the bitmap image
-            return BitmapSource.Create(character.Width, character.Height, 96, 96, PixelFormats.Bgra32, null, pixels, character.Width * _bytesPerPixel);
+            return BitmapSource.Create(character.Width, character.Height, Constants.Dpi, Constants.Dpi, PixelFormats.Bgra32, null, pixels, character.Width * _bytesPerPixel);
         }
 
         #endregion

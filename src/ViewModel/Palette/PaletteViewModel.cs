@@ -142,7 +142,7 @@ namespace Fg2FontEdit.ViewModel.Palette
                 var value_s = (byte)(255 - (vert * (255.0 / (max_shades - 1))));
                 bits[(vert * 4) + 3] = value_s;
             }
-            var image = BitmapSource.Create(width, height, 96.0, 96.0, PixelFormats.Bgra32, null, bits, width * _bytesPerPixel);
+            var image = BitmapSource.Create(width, height, Constants.Dpi, Constants.Dpi, PixelFormats.Bgra32, null, bits, width * _bytesPerPixel);
 
             return image;
         }
