@@ -132,19 +132,15 @@ namespace Fg2FontEdit.ViewModel.Palette
         {
             var width = 1;
             var height = Shades;
-            var max_shades = (double)Shades;
 
             byte[] bits = new byte[width * height * _bytesPerPixel];
 
-            for (int vert = 0; vert < width * height; vert++)
+            for (int row = 0; row < width * height; row++)
             {
                 // Row 0 is 255 and the last row is 0. With 4 shades the rows are 255, 170, 85, 0.
-                var value_s = (byte)(255 - (vert * (255.0 / (max_shades - 1))));
-                bits[(vert * 4) + 3] = value_s;
+                bits[(row * _bytesPerPixel) + (_bytesPerPixel - 1)] = (byte)(255 - (row * (255.0 / (Shades - 1))));
             }
-            var image = BitmapSource.Create(width, height, Constants.Dpi, Constants.Dpi, PixelFormats.Bgra32, null, bits, width * _bytesPerPixel);
-
-            return image;
+            return BitmapSource.Create(width, height, Constants.Dpi, Constants.Dpi, PixelFormats.Bgra32, null, bits, width * _bytesPerPixel);
         }
         public PaletteViewModel()
         {

@@ -26,20 +26,18 @@ namespace Fg2FontEdit.ViewModel.Palette.Commands
 
             var position = e.GetPosition(pal);
 
-            var max_shades = Parent.Shades;
-
             // The row index is scaled back to 0..255, top row brightest. With 8 shades and a click
             // at 40% height, row 3 gives 255 - 3*36.43, which is 145.
-            var value_s = (byte)(255 - ((int)(max_shades * (position.Y / pal.ActualHeight)) * (255.0 / (max_shades - 1))));
+            var shade = (byte)(255 - ((int)(Parent.Shades * (position.Y / pal.ActualHeight)) * (255.0 / (Parent.Shades - 1))));
 
             switch (e.ChangedButton)
             {
                 case MouseButton.Left:
-                    Parent.LeftMouseValue = value_s;
+                    Parent.LeftMouseValue = shade;
                     break;
 
                 case MouseButton.Right:
-                    Parent.RightMouseValue = value_s;
+                    Parent.RightMouseValue = shade;
                     break;
             }
         }

@@ -22,20 +22,18 @@ namespace Fg2FontEdit.ViewModel.Palette.Commands
 
             var position = e.GetPosition(pal);
 
-            var max_shades = Parent.Shades;
-
-            var value_s = (byte)(255 - ((int)(max_shades * (position.Y / pal.ActualHeight)) * (255.0 / (max_shades - 1))));
+            var shade = (byte)(255 - ((int)(Parent.Shades * (position.Y / pal.ActualHeight)) * (255.0 / (Parent.Shades - 1))));
 
             // Left takes precedence when both buttons are held.
             if (e.LeftButton == MouseButtonState.Pressed)
             {
-                Parent.LeftMouseValue = value_s;
+                Parent.LeftMouseValue = shade;
             }
             else if (e.RightButton == MouseButtonState.Pressed)
             {
-                Parent.RightMouseValue = value_s;
+                Parent.RightMouseValue = shade;
             }
-            Parent.HoverValue = value_s;
+            Parent.HoverValue = shade;
         }
     }
 }
