@@ -20,9 +20,9 @@ namespace Fg2FontEdit.ViewModel.Main.Commands
         public override void Execute(object parameter)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.DefaultExt = string.Format("{0}", Language.FontFileExtension);
+            openFileDialog.DefaultExt = Language.FontFileExtension;
             openFileDialog.Filter = string.Format("{0} (*.{1})|*.{1}", Language.FontFileDescription, Language.FontFileExtension);
-            Nullable<bool> result = openFileDialog.ShowDialog();
+            bool? result = openFileDialog.ShowDialog();
             // Cancel or a closed dialog gives false or null, and then nothing is opened.
             if (result == true && Parent.OpenFile.CanExecute(null))
             {

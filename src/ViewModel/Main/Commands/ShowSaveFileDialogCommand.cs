@@ -30,7 +30,7 @@ namespace Fg2FontEdit.ViewModel.Main.Commands
         public override void Execute(object parameter)
         {
             var dialog = new SaveFileDialog();
-            dialog.DefaultExt = string.Format("{0}", Language.FontFileExtension);
+            dialog.DefaultExt = Language.FontFileExtension;
             // Builds a filter of the form "Description (*.ext)|*.ext" from the localized language
             // strings.
             dialog.Filter = string.Format("{0} (*.{1})|*.{1}", Language.FontFileDescription, Language.FontFileExtension);
